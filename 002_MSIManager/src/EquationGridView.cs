@@ -81,7 +81,9 @@ namespace MSIManager
       CellValueChanged += CheckBoxCellValueChanged;
 
       // Name, Created, Basis, Dir, T
-      int colIndex = Columns.Add(new DataGridViewCheckBoxColumn {ReadOnly = false});
+      // The checkbox column is read-only, so the grid itself never edits or toggles it and
+      // CheckBoxCellClick alone sets its value.
+      int colIndex = Columns.Add(new DataGridViewCheckBoxColumn {ReadOnly = true});
 
       colIndex = Columns.Add(NAME, "Name");
       Columns[colIndex].ReadOnly = false;
