@@ -17,19 +17,12 @@ namespace BitFactory.Logging
             _Loggers[name] = logger;
         }
 
-        protected internal override void Log(LogEntry entry, LogEntryFormatter formatter)
+        protected override void Write(LogEntry entry, LogEntryFormatter formatter)
         {
-            if (entry.Severity >= SeverityThreshold)
+            foreach (Logger logger in _Loggers.Values)
             {
-                foreach (Logger logger in _Loggers.Values)
-                {
-                    logger.Log(entry, formatter);
-                }
+                logger.Log(entry, formatter);
             }
-        }
-
-        protected override void Write(string line)
-        {
         }
     }
 }

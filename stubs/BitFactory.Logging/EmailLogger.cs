@@ -22,9 +22,9 @@ namespace BitFactory.Logging
             _Subject = subject;
         }
 
-        protected override void Write(string line)
+        protected override void Write(LogEntry entry, LogEntryFormatter formatter)
         {
-            _Client.Send(_From, _To, _Subject, line);
+            _Client.Send(_From, _To, _Subject, formatter.Format(entry));
         }
     }
 }

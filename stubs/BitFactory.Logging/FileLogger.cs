@@ -17,9 +17,9 @@ namespace BitFactory.Logging
             _Path = path;
         }
 
-        protected override void Write(string line)
+        protected override void Write(LogEntry entry, LogEntryFormatter formatter)
         {
-            File.AppendAllText(_Path, line + Environment.NewLine);
+            File.AppendAllText(_Path, formatter.Format(entry) + Environment.NewLine);
         }
     }
 }

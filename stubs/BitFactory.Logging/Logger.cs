@@ -30,16 +30,16 @@ namespace BitFactory.Logging
         }
 
         /// <summary>
-        /// Takes the entry if it reaches the threshold, formatted by the given formatter.
+        /// Takes the entry if it reaches the threshold, to be formatted by the given formatter.
         /// </summary>
-        protected internal virtual void Log(LogEntry entry, LogEntryFormatter formatter)
+        internal void Log(LogEntry entry, LogEntryFormatter formatter)
         {
             if (entry.Severity >= SeverityThreshold)
             {
-                Write(formatter.Format(entry));
+                Write(entry, formatter);
             }
         }
 
-        protected abstract void Write(string line);
+        protected abstract void Write(LogEntry entry, LogEntryFormatter formatter);
     }
 }
