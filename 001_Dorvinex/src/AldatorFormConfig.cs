@@ -118,10 +118,12 @@ namespace Dorvinex
             if (File.Exists(path))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(AldatorFormConfig));
-                FileStream fs = new FileStream(path, FileMode.Open);
-                AldatorFormConfig config = (AldatorFormConfig)serializer.Deserialize(fs);
-                fs.Close();
-                return config;
+                using (FileStream fs = new FileStream(path, FileMode.Open))
+                {
+                    AldatorFormConfig config = (AldatorFormConfig)serializer.Deserialize(fs);
+                    fs.Close();
+                    return config;
+                }
             }
             else
             {

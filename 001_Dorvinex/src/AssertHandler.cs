@@ -21,7 +21,10 @@ namespace Dorvinex
             _Log.Debug(message);
 
             //break
-            Debugger.Break();
+            if (Debugger.IsAttached)
+            {
+                Debugger.Break();
+            }
         }
 
         public override void WriteLine(string message)
@@ -29,7 +32,10 @@ namespace Dorvinex
             _Log.Debug(message);
 
             //break
-            Debugger.Break();
+            if (Debugger.IsAttached)
+            {
+                Debugger.Break();
+            }
         }
 
         #endregion

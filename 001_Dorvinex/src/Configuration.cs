@@ -31,15 +31,17 @@ namespace Dorvinex
         /// <returns>new instance of Configuration</returns>
         public static Configuration Open()
         {
-            IsolatedStorageFile isoStore = IsolatedStorageFile.GetStore(
-                IsolatedStorageScope.User | IsolatedStorageScope.Domain | IsolatedStorageScope.Assembly, null, null);
             // FileMode.Open throws if no settings have been saved yet; callers must handle the
             // first run.
-            IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("AppConfig.xml", FileMode.Open, isoStore);
-            XmlSerializer ser = new XmlSerializer(typeof(Configuration));
-            Configuration config = (Configuration)ser.Deserialize(fileStream);
-            fileStream.Close();
-            return config;
+            using (IsolatedStorageFile isoStore = IsolatedStorageFile.GetStore(
+                IsolatedStorageScope.User | IsolatedStorageScope.Domain | IsolatedStorageScope.Assembly, null, null))
+            using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("AppConfig.xml", FileMode.Open, isoStore))
+            {
+                XmlSerializer ser = new XmlSerializer(typeof(Configuration));
+                Configuration config = (Configuration)ser.Deserialize(fileStream);
+                fileStream.Close();
+                return config;
+            }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Dorvinex
             {
                 if (ThrowException)
                 {
-                    throw new ArgumentOutOfRangeException(value + " is greater than " + max);
+                    throw new ArgumentOutOfRangeException(nameof(value), value + " is greater than " + max);
                 }
                 output = false;
             }
@@ -31,7 +31,7 @@ namespace Dorvinex
             {
                 if (ThrowException)
                 {
-                    throw new ArgumentOutOfRangeException(value + " is less than " + min);
+                    throw new ArgumentOutOfRangeException(nameof(value), value + " is less than " + min);
                 }
                 output = false;
             }

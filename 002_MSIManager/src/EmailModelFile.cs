@@ -62,6 +62,7 @@ namespace MSIManager
             // This assigns the setting in memory. It persists across runs only if
             // Settings.Default.Save is called.
             Properties.Settings.Default.SenderEmailAddress = SenderAddress;
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

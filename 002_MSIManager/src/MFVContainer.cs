@@ -30,6 +30,7 @@ namespace MSIManager
     internal void Remove(MSIFileViewer fileViewer)
     {
       Controls.Remove(fileViewer);
+      fileViewer.Dispose();
       // Layout is redone only while viewers remain; the empty case is left to the OnEmpty handler.
       if (Controls.Count == 0)
       {
@@ -107,7 +108,13 @@ namespace MSIManager
 
     internal void RemoveAll()
     {
+      var fileViewers = new Control[Controls.Count];
+      Controls.CopyTo(fileViewers, 0);
       Controls.Clear();
+      foreach (Control fileViewer in fileViewers)
+      {
+        fileViewer.Dispose();
+      }
       OnEmpty();
     }
 

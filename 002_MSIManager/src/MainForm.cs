@@ -340,6 +340,11 @@ namespace MSIManager
 			{
 				MessageBox.Show(this, "Could not send email.\nPlease try again after checking that all fields are correct.", "Email model file failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			finally
+			{
+				message.Dispose();
+				client.Dispose();
+			}
 		}
 
 		/// <summary>

@@ -126,8 +126,8 @@ namespace MSIManager.Tests
             RangeChecker.ThrowException = true;
             try
             {
-                Assert.Equal("1.01 is greater than 1", Assert.Throws<ArgumentOutOfRangeException>(() => 1.01.InRange(0.0, 1.0)).ParamName);
-                Assert.Equal("-4 is less than -3", Assert.Throws<ArgumentOutOfRangeException>(() => (-4).InRange(-3, 0)).ParamName);
+                Assert.StartsWith("1.01 is greater than 1", Assert.Throws<ArgumentOutOfRangeException>("value", () => 1.01.InRange(0.0, 1.0)).Message);
+                Assert.StartsWith("-4 is less than -3", Assert.Throws<ArgumentOutOfRangeException>("value", () => (-4).InRange(-3, 0)).Message);
             }
             finally
             {

@@ -191,5 +191,19 @@ namespace MSIManager.Tests
                 Assert.Equal(3, MSIFile.ParseBinaryMDLFile(path).Count);
             }
         }
+
+        [Fact]
+        public void EmailModelFileSendWithTheRequiredFieldsClosesWithOK()
+        {
+            Properties.Settings.Default.SenderEmailAddress = "sender@mail.example";
+            using (var dialog = new EmailModelFile())
+            {
+                Ui.Field<TextBox>(dialog, "_AttachmentNameTxt").Text = "models";
+                Ui.Field<TextBox>(dialog, "_RecipientAddressTxt").Text = "recipient@mail.example";
+                DialogResult result = DialogResult.None;
+                Ui.Answer(() => result = dialog.ShowDialog(), "Send");
+                Assert.Equal(DialogResult.OK, result);
+            }
+        }
     }
 }
