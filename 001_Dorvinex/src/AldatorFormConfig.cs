@@ -121,7 +121,6 @@ namespace Dorvinex
                 using (FileStream fs = new FileStream(path, FileMode.Open))
                 {
                     AldatorFormConfig config = (AldatorFormConfig)serializer.Deserialize(fs);
-                    fs.Close();
                     return config;
                 }
             }

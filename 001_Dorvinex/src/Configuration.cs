@@ -39,7 +39,6 @@ namespace Dorvinex
             {
                 XmlSerializer ser = new XmlSerializer(typeof(Configuration));
                 Configuration config = (Configuration)ser.Deserialize(fileStream);
-                fileStream.Close();
                 return config;
             }
         }
