@@ -120,14 +120,13 @@ namespace Dorvinex
                 XmlSerializer serializer = new XmlSerializer(typeof(AldatorFormConfig));
                 using (FileStream fs = new FileStream(path, FileMode.Open))
                 {
-                    AldatorFormConfig config = (AldatorFormConfig)serializer.Deserialize(fs);
-                    return config;
+                    return (AldatorFormConfig)serializer.Deserialize(fs);
                 }
             }
             else
             {
                 // The parameterless constructor skips Load, so no recursion occurs.
-                return new AldatorFormConfig(); ;
+                return new AldatorFormConfig();
             }
         }
 

@@ -38,8 +38,7 @@ namespace Dorvinex
             using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("AppConfig.xml", FileMode.Open, isoStore))
             {
                 XmlSerializer ser = new XmlSerializer(typeof(Configuration));
-                Configuration config = (Configuration)ser.Deserialize(fileStream);
-                return config;
+                return (Configuration)ser.Deserialize(fileStream);
             }
         }
     }

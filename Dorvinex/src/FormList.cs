@@ -14,14 +14,13 @@ namespace Dorvinex
         public string Add(string name)
         {
             string output = string.Empty;
-            FormID formID = new FormID(name, 0);
             // Takes the lowest free index for this name; "Main" gives "Main0", then "Main1".
             for (int i = 0; i <= int.MaxValue; i++)
             {
-                if (_FormList.Find(f => f.ID == i && f.Name == formID.Name) == null)
+                if (_FormList.Find(f => f.ID == i && f.Name == name) == null)
                 {
-                    _FormList.Add(new FormID(formID.Name, i));
-                    output = formID.Name + i;
+                    _FormList.Add(new FormID(name, i));
+                    output = name + i;
                     break;
                 }
             }
