@@ -25,13 +25,13 @@ namespace Dorvinex
         {
             // Seconds since 0001-01-01 times 10,000,000 gives 100-ns ticks; 0 gives 2000-01-01
             // 00:00:00.
-            return new DateTime((aldatorTime + SECONDS_OFFSET) * 10000000);
+            return new DateTime((aldatorTime + SECONDS_OFFSET) * TimeSpan.TicksPerSecond);
         }
 
         public static int GetAldatorTime(DateTime dotNetTime)
         {
 			// Sub-second ticks are dropped by the integer division.
-			return (int)((dotNetTime.Ticks / 10000000) - SECONDS_OFFSET);
+			return (int)((dotNetTime.Ticks / TimeSpan.TicksPerSecond) - SECONDS_OFFSET);
         }
 
         /// <summary>

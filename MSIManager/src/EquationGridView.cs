@@ -190,7 +190,7 @@ namespace MSIManager
       foreach (DataGridViewRow row in Rows)
       {
         CheckedRows.Add(row);
-        row.Cells[0].Value = true;
+        row.Cells[_CheckboxColIndex].Value = true;
       }
     }
 
@@ -198,7 +198,7 @@ namespace MSIManager
     {
       foreach (DataGridViewRow row in CheckedRows)
       {
-        row.Cells[0].Value = false;
+        row.Cells[_CheckboxColIndex].Value = false;
       }
       CheckedRows.Clear();
     }
