@@ -11,7 +11,7 @@ using Configuration = Dorvinex.Configuration;
 namespace MSIManager.Tests
 {
     /// <summary>
-    /// The library's jobs, as a caller uses them.
+    /// What the library does, as a caller uses it.
     /// </summary>
     public class DorvinexTests
     {

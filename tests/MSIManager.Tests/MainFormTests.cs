@@ -10,7 +10,7 @@ using Xunit;
 namespace MSIManager.Tests
 {
     /// <summary>
-    /// The program's jobs, through MainForm as Program starts it.
+    /// What the program does, through MainForm as Program starts it.
     /// </summary>
     public class MainFormTests
     {
@@ -174,7 +174,7 @@ namespace MSIManager.Tests
         }
 
         [Fact]
-        public void SaveModelFileWarnsOnceOfDuplicateOrLongNamesAndNoWritesNothing()
+        public void SaveModelFileWarnsOnceOfDuplicateOrLongNamesAndOnNoWritesNothing()
         {
             using (MainForm form = Ui.Start())
             {
